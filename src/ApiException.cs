@@ -3,7 +3,6 @@ using System.Net.Http;
 using System.Collections.Generic;
 using Newtonsoft.Json.Converters;
 using Newtonsoft.Json.Linq;
-using System = global::System;
 
 
 #pragma warning disable // Disable all warnings

@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
-using System = global::System;
 
 #pragma warning disable // Disable all warnings
 

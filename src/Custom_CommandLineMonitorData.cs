@@ -1,0 +1,15 @@
+using Newtonsoft.Json;
+
+#pragma warning disable // Disable all warnings
+
+namespace nsreportserver
+{
+    [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "14.2.0.0 (NJsonSchema v11.1.0.0 (Newtonsoft.Json v13.0.0.0))")]
+    public partial class Custom_CommandLineMonitorData 
+    {
+
+    }
+
+}
+
+#pragma warning restore  // Restore warnings

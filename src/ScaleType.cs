@@ -1,0 +1,12 @@
+#pragma warning disable // Disable all warnings
+
+namespace nsreportserver
+{
+    [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "14.2.0.0 (NJsonSchema v11.1.0.0 (Newtonsoft.Json v13.0.0.0))")]
+    public enum ScaleType
+    {
+    }
+
+}
+
+#pragma warning restore  // Restore warnings
