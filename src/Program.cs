@@ -2,6 +2,8 @@ using Microsoft.Extensions.FileProviders;
 using nsreportserver.Components;
 
 var builder = WebApplication.CreateBuilder(args);
+// Serves blazor.web.js from the build output outside Development too, as `dotnet run` starts it.
+builder.WebHost.UseStaticWebAssets();
 
 builder.Services.AddRazorComponents()
     .AddInteractiveServerComponents();
