@@ -17,12 +17,15 @@ namespace ReportApi
     public static class StandIn
     {
         /// <summary>
-        /// The server, not started yet, on the data file that the "data" setting names.
+        /// The server, not started yet, on the data file that the "data" setting names. Its
+        /// ReportData is a service, the one that every answer reads.
         /// </summary>
         public static WebApplication Build(string[] args)
         {
-            var app = WebApplication.CreateBuilder(args).Build();
-            var data = ReportData.Load(app.Configuration["data"] ?? Path.Combine(AppContext.BaseDirectory, "sampledata.json"));
+            var builder = WebApplication.CreateBuilder(args);
+            var data = ReportData.Load(builder.Configuration["data"] ?? Path.Combine(AppContext.BaseDirectory, "sampledata.json"));
+            builder.Services.AddSingleton(data);
+            var app = builder.Build();
             var api = app.MapGroup("/api");
 
             api.MapGet("/GetAllMonitorsByMonitorTypeAsList", (MonitorType[] monitorTypes) =>
