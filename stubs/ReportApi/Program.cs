@@ -33,7 +33,7 @@ namespace ReportApi
             api.MapGet("/GetMonitorConfigurationByMonitorId", (long monitorId) =>
                 Json(data.Monitors.FirstOrDefault(m => m.MonitorID == monitorId)));
             api.MapGet("/GetDeviceByIPAddress", (long ipaddress) =>
-                Json(data.Groups.SelectMany(g => g.Devices).FirstOrDefault(d => d.Ipaddress == ipaddress)));
+                Json(data.Devices.FirstOrDefault(d => d.Ipaddress == ipaddress)));
             api.MapGet("/GetDeviceGroupById", (int groupId) =>
                 Json(data.Groups.Where(g => g.Id == groupId).Select(g => new DeviceGroupData { DeviceGroupDescription = g.Description }).FirstOrDefault()));
             api.MapGet("/GetDevicesByDeviceGroupId", (int groupId) =>
@@ -76,6 +76,77 @@ namespace ReportApi
                     .GroupBy(r => r.Time.Date.AddHours(r.Time.Hour)).OrderBy(g => g.Key)
                     .Select(g => DataSet(g.Key, g.Average(r => r.Get(column.Groups[1].Value)))));
             });
+
+            api.MapGet("/GetDcimDatacenterAsList", () => Json(data.Datacenters));
+            api.MapGet("/GetDcimDatacenterByDatacenterID", (string datacenterId) =>
+                Json(data.Datacenters.FirstOrDefault(d => d.Datacenterid == datacenterId)));
+            api.MapPost("/DCIMAddDatacenter", (DcimDatacenter datacenter) =>
+            {
+                if (string.IsNullOrEmpty(datacenter.Datacenterid))
+                {
+                    datacenter.Datacenterid = Guid.NewGuid().ToString();
+                }
+                data.Datacenters.Add(datacenter);
+                return Results.Ok();
+            });
+            api.MapPost("/DCIMDeleteDatacenter", (string datacenterId) =>
+            {
+                data.Datacenters.RemoveAll(d => d.Datacenterid == datacenterId);
+                data.Racks.Remove(datacenterId);
+                data.Pdus.Remove(datacenterId);
+                return Results.Ok();
+            });
+            api.MapGet("/GetDcimRackCountByDatacenterId", (string datacenterId) =>
+                Json(data.Racks.GetValueOrDefault(datacenterId)?.Count ?? 0));
+            api.MapGet("/GetDcimDeviceCountByDatacenterId", (string datacenterId) =>
+                Json(data.Pdus.GetValueOrDefault(datacenterId)?.Count ?? 0));
+            api.MapGet("/GetDcimRackAsListByDatacenterId", (string datacenterId) =>
+                Json(data.Racks.GetValueOrDefault(datacenterId) ?? new List<DcimRack>()));
+            api.MapGet("/GetDcimRackByRackId", (string rackId) =>
+                Json(data.Racks.Values.SelectMany(r => r).FirstOrDefault(r => r.Rackid == rackId)));
+            api.MapGet("/GetDcimRackToMonitorIDByRackId", (string rackId) =>
+                Json((data.RackMonitors.GetValueOrDefault(rackId) ?? new List<int>()).Select(id => new DcimRackToMonitor { Monitorid = id })));
+            api.MapPost("/DCIMAddMonitorIdToDcimRackByRackId", (string rackId, int monitorId) =>
+            {
+                var monitors = data.RackMonitors.TryGetValue(rackId, out var list) ? list : data.RackMonitors[rackId] = new List<int>();
+                if (!monitors.Contains(monitorId))
+                {
+                    monitors.Add(monitorId);
+                }
+                return Results.Ok();
+            });
+            api.MapGet("/DCIMGetDevicesAssignedToDcimDatacenterByDatacenterId", (string datacenterId) =>
+                Json(data.Devices.Where(d => data.Pdus.GetValueOrDefault(datacenterId)?.Contains(d.Ipaddress) == true)));
+            api.MapGet("/GetAllMonitorsByDeviceAsList", (long device) =>
+                Json(data.Monitors.Where(m => m.Device == device)));
+
+            // The twelve consumption calls. A reading is watts over its monitor's Interval seconds;
+            // the Redfish calls read the devices' Redfish monitors, the SNMP calls their SNMP ones.
+            var buckets = new Dictionary<string, Func<DateTime, DateTime>>
+            {
+                ["Hour"] = t => t.Date.AddHours(t.Hour),
+                ["Day"] = t => t.Date,
+                ["Month"] = t => new DateTime(t.Year, t.Month, 1),
+            };
+            foreach (var agent in new[] { MonitorAgentType.Redfish, MonitorAgentType.SNMP })
+            {
+                IEnumerable<(DateTime Time, double KWh)> Energy(string dateTime, PredefinedReportTime predefinedReportTime, string[] devices)
+                {
+                    var (from, to) = Range(dateTime, predefinedReportTime);
+                    var monitors = data.Monitors.Where(m => m.MonAgentType == agent && devices.Contains(m.Device.ToString(CultureInfo.InvariantCulture)))
+                        .ToDictionary(m => m.MonitorID);
+                    return data.Readings.Where(r => monitors.ContainsKey(r.Key("monitor")) && r.Time >= from && r.Time < to)
+                        .Select(r => (r.Time, r.Get("avgval") * monitors[r.Key("monitor")].Interval / 3600000));
+                }
+                api.MapGet($"/DCIMGet{agent}TotalPDUConsumptionByDevicesByTimeRangeByDay", (string dateTime, PredefinedReportTime predefinedReportTime, string[] devices) =>
+                    Json(Energy(dateTime, predefinedReportTime, devices).Sum(e => e.KWh)));
+                foreach (var (name, bucket) in buckets)
+                {
+                    api.MapGet($"/DCIMGet{agent}PDUConsumptionByDevicesByTimeRangeBy{name}", (string dateTime, PredefinedReportTime predefinedReportTime, string[] devices) =>
+                        Json(Energy(dateTime, predefinedReportTime, devices).GroupBy(e => bucket(e.Time)).OrderBy(g => g.Key)
+                            .Select(g => DataSet(g.Key, g.Sum(e => e.KWh)))));
+                }
+            }
             return app;
         }
 
@@ -123,9 +194,17 @@ namespace ReportApi
         public List<DeviceGroup> Groups = new();
         public Dictionary<string, List<TagData>> Tags = new();
         public List<MonitorConfiguration> Monitors = new();
+        public List<DcimDatacenter> Datacenters = new();
+        /// <summary>Racks by datacenter id.</summary>
+        public Dictionary<string, List<DcimRack>> Racks = new();
+        /// <summary>Monitor ids by rack id.</summary>
+        public Dictionary<string, List<int>> RackMonitors = new();
+        /// <summary>Addresses of the PDU devices assigned to a datacenter, by datacenter id.</summary>
+        public Dictionary<string, List<long>> Pdus = new();
         [JsonProperty("readings")] public JArray ReadingSeries = new();
         [JsonProperty("availability")] public JArray AvailabilitySeries = new();
         [JsonIgnore] public List<Row> Readings, Availability;
+        [JsonIgnore] public IEnumerable<Device> Devices => Groups.SelectMany(g => g.Devices);
 
         public static ReportData Load(string path)
         {

@@ -14,7 +14,7 @@ namespace nsreportserver.Tests
             this.standIn = standIn;
         }
 
-        private static void Pick(IRenderedComponent<Microsoft.AspNetCore.Components.IComponent> page, string label)
+        internal static void Pick(IRenderedComponent<Microsoft.AspNetCore.Components.IComponent> page, string label)
         {
             page.FindAll("button.dropdown-item").Single(b => b.TextContent == label).Click();
         }

@@ -14,6 +14,7 @@ namespace nsreportserver.Components.Pages
     {
         public swaggerClient _client;
         [Inject] private IConfiguration _config { get; set; }
+        [Inject] private NavigationManager _navigationManager { get; set; }
 
         public int RackCount=0;
         public int PDUCount = 0;
@@ -90,7 +91,8 @@ namespace nsreportserver.Components.Pages
         }
         private void DeleteDatacenter()
         {
-
+            _client.DCIMDeleteDatacenterAsync(dcimDatacenter.Datacenterid).Wait();
+            _navigationManager.NavigateTo("/dcimoverview");
         }
         private void DeleteRack()
         {
