@@ -1,6 +1,6 @@
 // Stand-in for the reporting service that nsreportserver's swaggerClient calls: an ASP.NET Core
-// minimal API on the client's convention (GET /api/{method}?{arguments}, answers in Newtonsoft
-// JSON), computing its answers from a JSON data file. The file's reading times are seconds before
+// minimal API on the client's convention (GET /api/{method}?{arguments}, POST for the calls that
+// change data, answers in Newtonsoft JSON), computing its answers from a JSON data file. The file's reading times are seconds before
 // the server started. `--data FILE` picks another file than sampledata.json beside it.
 using System.Globalization;
 using System.Reflection;

@@ -80,6 +80,7 @@ namespace nsreportserver.Components.Pages
                 // Convert.ToInt32 throws OverflowException when MonitorID is outside the int
                 // range.
                 var result =_client.DCIMAddMonitorIdToDcimRackByRackIdAsync(RackId, Convert.ToInt32(MonitorID));
+                result.Wait();
                 var iscompleted=result.IsCompleted;
                 StateHasChanged();
             }
