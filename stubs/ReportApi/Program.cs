@@ -1,7 +1,8 @@
 // Stand-in for the reporting service that nsreportserver's swaggerClient calls: an ASP.NET Core
 // minimal API on the client's convention (GET /api/{method}?{arguments}, POST for the calls that
-// change data, answers in Newtonsoft JSON), computing its answers from a JSON data file. The file's reading times are seconds before
-// the server started. `--data FILE` picks another file than sampledata.json beside it.
+// change data, answers in Newtonsoft JSON), computing its answers from a JSON data file. The
+// file's reading times are seconds before the server started. `--data FILE` picks another file
+// than sampledata.json beside it.
 using System.Globalization;
 using System.Reflection;
 using System.Text.RegularExpressions;
@@ -108,11 +109,7 @@ namespace ReportApi
                 Json((data.RackMonitors.GetValueOrDefault(rackId) ?? new List<int>()).Select(id => new DcimRackToMonitor { Monitorid = id })));
             api.MapPost("/DCIMAddMonitorIdToDcimRackByRackId", (string rackId, int monitorId) =>
             {
-                var monitors = data.RackMonitors.TryGetValue(rackId, out var list) ? list : data.RackMonitors[rackId] = new List<int>();
-                if (!monitors.Contains(monitorId))
-                {
-                    monitors.Add(monitorId);
-                }
+                (data.RackMonitors.TryGetValue(rackId, out var monitors) ? monitors : data.RackMonitors[rackId] = new List<int>()).Add(monitorId);
                 return Results.Ok();
             });
             api.MapGet("/DCIMGetDevicesAssignedToDcimDatacenterByDatacenterId", (string datacenterId) =>

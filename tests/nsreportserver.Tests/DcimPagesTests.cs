@@ -139,7 +139,7 @@ namespace nsreportserver.Tests
 
             var page = context.Render<DcimPDUView>(p => p.Add(x => x.MonitorId, 10).Add(x => x.DatacenterId, "dc-1").Add(x => x.RackId, "r-1"));
 
-            var status = page.FindAll("table.overflow-auto tr").ToDictionary(r => r.Children[0].TextContent, r => r.Children[1].TextContent);
+            var status = MonitorPagesTests.Details(page);
             Assert.Equal("OK", status["Status"]);
             Assert.Equal("pdu-1 redfish", status["Monitor Name"]);
             Assert.Equal("1000", status["Current Value"]);

@@ -19,6 +19,14 @@ namespace nsreportserver.Tests
             page.FindAll("button.dropdown-item").Single(b => b.TextContent == label).Click();
         }
 
+        /// <summary>
+        /// The details table of ShowMonitor and DcimPDUView: each row's label and value.
+        /// </summary>
+        internal static Dictionary<string, string> Details(IRenderedComponent<Microsoft.AspNetCore.Components.IComponent> page)
+        {
+            return page.FindAll("table.overflow-auto tr").ToDictionary(r => r.Children[0].TextContent, r => r.Children[1].TextContent);
+        }
+
         private static string[] Column(IRenderedComponent<Microsoft.AspNetCore.Components.IComponent> page, int column)
         {
             return page.FindAll("tbody tr").Select(r => r.Children[column].TextContent.Trim()).ToArray();
@@ -57,7 +65,7 @@ namespace nsreportserver.Tests
             using var context = standIn.NewContext();
             var page = context.Render<ShowMonitor>(p => p.Add(x => x.MonitorId, 1));
 
-            var details = page.FindAll("table.overflow-auto tr").ToDictionary(r => r.Children[0].TextContent, r => r.Children[1].TextContent);
+            var details = Details(page);
             Assert.Equal("OK", details["Status"]);
             Assert.Equal("b-mem", details["Monitor Name"]);
             Assert.Equal("10", details["Current Value"]);
