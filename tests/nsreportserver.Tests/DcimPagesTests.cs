@@ -53,6 +53,17 @@ namespace nsreportserver.Tests
         }
 
         [Fact]
+        public void DcimOverview_TheAddButtonShowsTheNewDatacentersCardAfterTheOthers()
+        {
+            using var context = standIn.NewContext();
+            var page = context.Render<DcimOverview>();
+
+            page.Find("button[title='Add Datacenter']").Click();
+
+            page.WaitForAssertion(() => Assert.Equal(new[] { "Hall 1", "Hall 2", "Datacenter Test" }, Texts(page, "h2")));
+        }
+
+        [Fact]
         public void DcimDatacenterReport_ShowsCountsAndTotalsAndChartsEachRangeInItsBuckets()
         {
             using var context = standIn.NewContext();

@@ -42,7 +42,8 @@ namespace nsreportserver.Components.Pages
             dcimDatacenter.Name ="Datacenter Test";
             dcimDatacenter.Description = "";
             dcimDatacenter.Datacenterid = "";
-            _client.DCIMAddDatacenterAsync(dcimDatacenter);    
+            _client.DCIMAddDatacenterAsync(dcimDatacenter).Wait();
+            Datacenterlist = _client.GetDcimDatacenterAsListAsync().Result;
         }
     }
 }
