@@ -1,5 +1,6 @@
 using Bunit;
 using Microsoft.AspNetCore.Components;
+using Microsoft.AspNetCore.Components.Web;
 using Microsoft.Extensions.DependencyInjection;
 using nsreportserver.Components.Pages;
 using Xunit;
@@ -86,6 +87,23 @@ namespace nsreportserver.Tests
         }
 
         [Fact]
+        public async Task DcimDatacenterReport_ARangeThatFailsToLoadLeavesTheNextRangeWorking()
+        {
+            using var context = standIn.NewContext();
+            var page = context.Render<DcimDatacenterReport>(p => p.Add(x => x.DatacenterId, "dc-1"));
+            page.WaitForAssertion(() => Assert.Equal(new[] { "2", "2" }, Texts(page, ".badge")));
+            var readings = standIn.Data.Readings;
+
+            standIn.Data.Readings = null;
+            await page.FindAll("button.dropdown-item").Single(b => b.TextContent == "Last 7 Days").ClickAsync(new MouseEventArgs());
+            Assert.Empty(page.FindAll(".spinner-border"));
+            standIn.Data.Readings = readings;
+            MonitorPagesTests.Pick(page, "Last 14 Days");
+
+            page.WaitForAssertion(() => Assert.Equal("Power Consumption Last 14 Days", page.Find(".apexchart h5").TextContent));
+        }
+
+        [Fact]
         public void DcimDatacenterReport_TheSNMPSettingReportsTheSNMPMonitors()
         {
             using var context = standIn.NewContext("SNMP");
@@ -131,6 +149,19 @@ namespace nsreportserver.Tests
 
             Assert.Equal("http://localhost/dcimoverview", context.Services.GetRequiredService<NavigationManager>().Uri);
             Assert.Equal(new[] { "Hall 2" }, Texts(context.Render<DcimOverview>(), "h2"));
+        }
+
+        [Fact]
+        public void DcimPages_WithoutADatacenterIdOrWithAnUnknownOneShowNoDatacenter()
+        {
+            using var context = standIn.NewContext();
+
+            foreach (var id in new[] { null, "dc-none" })
+            {
+                Assert.Empty(context.Render<DcimEditDatacenter>(p => p.Add(x => x.DatacenterId, id)).FindAll("h3"));
+                Assert.Empty(context.Render<DcimPDUOverview>(p => p.Add(x => x.DatacenterId, id)).FindAll("h3"));
+                Assert.Empty(context.Render<DcimDatacenterReport>(p => p.Add(x => x.DatacenterId, id)).FindAll("h2"));
+            }
         }
 
         [Fact]

@@ -1,3 +1,4 @@
+using System.Runtime.CompilerServices;
 using AngleSharp.Dom;
 using Bunit;
 using nsreportserver.Components.Pages;
@@ -41,7 +42,7 @@ namespace nsreportserver.Tests
 
             Pick(page, "Memory Monitor");
 
-            Assert.Equal(new[] { "z-mem", "a-mem", "b-mem" }, Column(page, 0));
+            page.WaitForAssertion(() => Assert.Equal(new[] { "z-mem", "a-mem", "b-mem" }, Column(page, 0)));
             Assert.Equal(new[] { "10.0.0.1", "10.0.0.2", "10.0.0.2" }, Column(page, 7));
             Assert.Equal("Memory Monitor", page.Find("button.dropdown-toggle").TextContent);
             Assert.DoesNotContain("show", page.Find(".dropdown-menu").ClassList);
@@ -56,7 +57,7 @@ namespace nsreportserver.Tests
             Pick(page, "Memory Monitor");
 
             // z-mem: no list, flag on; a-mem: list, flag off; b-mem: list, flag on.
-            Assert.Equal(new[] { "Not set", "Disabled [0]", "Enabled [0]" }, Column(page, 4));
+            page.WaitForAssertion(() => Assert.Equal(new[] { "Not set", "Disabled [0]", "Enabled [0]" }, Column(page, 4)));
         }
 
         [Fact]
@@ -131,12 +132,40 @@ namespace nsreportserver.Tests
 
                 page.Find("button:has(.fa-refresh)").Click();
 
-                Assert.Equal(new[] { "g2-a", "g2-b" }, Column(page, 0));
+                // The click waits its turn behind a render of the page's timer.
+                page.WaitForAssertion(() => Assert.Equal(new[] { "g2-a", "g2-b" }, Column(page, 0)));
             }
             finally
             {
                 group.Devices.Remove(added);
             }
+        }
+
+        [Fact]
+        public async Task ShowMonitorAndShowdevicesbygroup_LeavingThePageStopsItsTimer()
+        {
+            using var context = standIn.NewContext();
+            var pages = RenderBoth(context);
+
+            await context.DisposeComponentsAsync();
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            GC.Collect();
+
+            Assert.All(pages, page => Assert.False(page.IsAlive));
+        }
+
+        /// <summary>
+        /// Weak references to the two pages with a timer, so that only their timers can keep them.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static WeakReference[] RenderBoth(BunitContext context)
+        {
+            return new[]
+            {
+                new WeakReference(context.Render<ShowMonitor>(p => p.Add(x => x.MonitorId, 1)).Instance),
+                new WeakReference(context.Render<Showdevicesbygroup>(p => p.Add(x => x.GroupID, 1)).Instance),
+            };
         }
 
         [Fact]

@@ -53,11 +53,16 @@ namespace nsreportserver.Components.Pages
             return base.OnInitializedAsync();
         }
         /// <summary>
-        /// The site and its devices are loaded here, before rendering, because the markup reads
-        /// dcimDatacenter.Name and its other members without a null check.
+        /// The site and its devices are loaded here, before rendering. Without an id, or for an id
+        /// with no record, dcimDatacenter is null and the markup shows no site.
         /// </summary>
         protected override void OnParametersSet()
         {
+            if (DatacenterId == null)
+            {
+                dcimDatacenter = null;
+                return;
+            }
             Task<DcimDatacenter> cDcimDatacenter = _client.GetDcimDatacenterByDatacenterIDAsync(DatacenterId);
             dcimDatacenter = cDcimDatacenter.Result;
             Task<ICollection<Device>> task = _client.DCIMGetDevicesAssignedToDcimDatacenterByDatacenterIdAsync(DatacenterId);
@@ -73,12 +78,12 @@ namespace nsreportserver.Components.Pages
         }
 
         /// <summary>
-        /// Counts and totals load only after the first render. Later renders return at once, so a
-        /// new DatacenterId does not refresh them.
+        /// Counts and totals load only after the first render, and only for a site that was found.
+        /// Later renders return at once, so a new DatacenterId does not refresh them.
         /// </summary>
         protected override async Task OnAfterRenderAsync(bool firstRender)
         {
-            if (!firstRender)
+            if (!firstRender || dcimDatacenter == null)
             {
                 return;
             }
@@ -196,9 +201,9 @@ namespace nsreportserver.Components.Pages
         /// <summary>
         /// Each selection string must match an entry in timeStrings in the markup exactly. An
         /// unmatched string falls to the default case, and the previous range and title are then
-        /// reloaded.
+        /// reloaded. A failed request ends the load and goes on to the renderer's error handling.
         /// </summary>
-        private async void OnSelected(string selection)
+        private async Task OnSelected(string selection)
         {
             // Selections made while a load is running are dropped, not queued.
             if (LoadingReport==true)
@@ -245,30 +250,35 @@ namespace nsreportserver.Components.Pages
                     break;
                 default: break;
             }
-            // Month buckets are used for LastMonth, Past3Month and Past6Month. Hour buckets are
-            // used for Last24Hours, Last2Days and Yesterday. Day buckets are used for Last7Days
-            // and Last14Days.
-            if (SelectedPredefinedTime==PredefinedReportTime.Past3Month || SelectedPredefinedTime == PredefinedReportTime.Past6Month || SelectedPredefinedTime == PredefinedReportTime.LastMonth){
-                DatacenterMonitorData = await GetMonitorDatasByMonthAsync(DateTime.Now, SelectedPredefinedTime, selectedDevices);
-            } else if (SelectedPredefinedTime == PredefinedReportTime.Yesterday || SelectedPredefinedTime == PredefinedReportTime.Last24Hours || SelectedPredefinedTime == PredefinedReportTime.Last2Days)
+            try
             {
-                DatacenterMonitorData = await GetMonitorDatasByHourAsync(DateTime.Now, SelectedPredefinedTime, selectedDevices);
+                // Month buckets are used for LastMonth, Past3Month and Past6Month. Hour buckets are
+                // used for Last24Hours, Last2Days and Yesterday. Day buckets are used for Last7Days
+                // and Last14Days.
+                if (SelectedPredefinedTime==PredefinedReportTime.Past3Month || SelectedPredefinedTime == PredefinedReportTime.Past6Month || SelectedPredefinedTime == PredefinedReportTime.LastMonth){
+                    DatacenterMonitorData = await GetMonitorDatasByMonthAsync(DateTime.Now, SelectedPredefinedTime, selectedDevices);
+                } else if (SelectedPredefinedTime == PredefinedReportTime.Yesterday || SelectedPredefinedTime == PredefinedReportTime.Last24Hours || SelectedPredefinedTime == PredefinedReportTime.Last2Days)
+                {
+                    DatacenterMonitorData = await GetMonitorDatasByHourAsync(DateTime.Now, SelectedPredefinedTime, selectedDevices);
+                }
+                else
+                {
+                    DatacenterMonitorData = await GetMonitorDatasByDayAsync(DateTime.Now, SelectedPredefinedTime, selectedDevices);
+                }
+                // The chart only appears in the markup once DatacenterMonitorData is non-null. On the
+                // first selection the reference can therefore still be null, and that render creates
+                // the chart with the new data.
+                if (DatacenterChart != null)
+                {
+                    await DatacenterChart.UpdateSeriesAsync(true);
+                    await DatacenterChart.UpdateOptionsAsync(true, true, true, null);
+                }
             }
-            else
+            finally
             {
-                DatacenterMonitorData = await GetMonitorDatasByDayAsync(DateTime.Now, SelectedPredefinedTime, selectedDevices);
+                LoadingReport = false;
+                StateHasChanged();
             }
-            // The chart only appears in the markup once DatacenterMonitorData is non-null. On the
-            // first selection the reference can therefore still be null, and that render creates
-            // the chart with the new data.
-            if (DatacenterChart != null)
-            {
-                DatacenterChart.UpdateSeriesAsync(true);
-                DatacenterChart.UpdateOptionsAsync(true, true, true, null);
-            }
-            
-            LoadingReport = false;
-            StateHasChanged();
         }
 
     }

@@ -31,7 +31,9 @@ namespace nsreportserver.Components.Pages
 
         /// <summary>
         /// Runs again on each DatacenterId change. The markup reads dcimDatacenter.Name and the
-        /// Racks and PDUDevices counts, so all of them must be loaded here before render.
+        /// Racks and PDUDevices counts, so all of them must be loaded here before render. Without
+        /// an id, or for an id with no record, dcimDatacenter stays null and the markup shows no
+        /// datacenter.
         /// </summary>
         protected override void OnParametersSet()
         {
@@ -41,7 +43,11 @@ namespace nsreportserver.Components.Pages
             var httpClient = new HttpClient();
             string baseUrl = urlreportserver;
             _client = new swaggerClient(baseUrl, httpClient);
-            dcimDatacenter =  _client.GetDcimDatacenterByDatacenterIDAsync(DatacenterId).Result;
+            dcimDatacenter = DatacenterId == null ? null : _client.GetDcimDatacenterByDatacenterIDAsync(DatacenterId).Result;
+            if (dcimDatacenter == null)
+            {
+                return;
+            }
             RackCount = _client.GetDcimRackCountByDatacenterIdAsync(DatacenterId).Result;
             // Uses the fetched record's Datacenterid, so this must follow the datacenter lookup.
             Racks = _client.GetDcimRackAsListByDatacenterIdAsync(dcimDatacenter.Datacenterid).Result;

@@ -20,7 +20,8 @@ namespace nsreportserver.Components.Pages
         public string DatacenterId { get; set; }
         /// <summary>
         /// Reloads on each DatacenterId change and queries racks with the route value directly. The
-        /// markup reads dcimDatacenter.Name, so the lookup must return a record before render.
+        /// markup shows dcimDatacenter.Name when the lookup returns a record; without an id nothing
+        /// is looked up.
         /// </summary>
         protected override void OnParametersSet()
         {
@@ -30,9 +31,9 @@ namespace nsreportserver.Components.Pages
             var httpClient = new HttpClient();
             string baseUrl = urlreportserver;
             _client = new swaggerClient(baseUrl, httpClient);
-            DcimRackList = _client.GetDcimRackAsListByDatacenterIdAsync(DatacenterId).Result;
+            DcimRackList = DatacenterId == null ? new List<DcimRack>() : _client.GetDcimRackAsListByDatacenterIdAsync(DatacenterId).Result;
 
-            dcimDatacenter = _client.GetDcimDatacenterByDatacenterIDAsync(DatacenterId).Result;
+            dcimDatacenter = DatacenterId == null ? null : _client.GetDcimDatacenterByDatacenterIDAsync(DatacenterId).Result;
             base.OnParametersSet();
         }
     }

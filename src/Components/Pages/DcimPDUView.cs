@@ -61,7 +61,11 @@ namespace nsreportserver.Components.Pages
 
 
 
-        private bool LoadingChart;
+        /// <summary>
+        /// True from the start, so the first render shows the spinners until the charts' data is
+        /// loaded.
+        /// </summary>
+        private bool LoadingChart = true;
 
         public MonitorData monitorData;
 
@@ -315,7 +319,7 @@ namespace nsreportserver.Components.Pages
         /// everything. The order matters: the device lookup needs monitorConfiguration.Device, and
         /// selectedDevices needs the device's IP address.
         /// </summary>
-        protected override async void OnParametersSet()
+        protected override void OnParametersSet()
         {
             Task<MonitorConfiguration> monitorconfiguration = _client.GetMonitorConfigurationByMonitorIdAsync(MonitorId);
             this.monitorConfiguration = monitorconfiguration.Result; 
@@ -332,9 +336,8 @@ namespace nsreportserver.Components.Pages
             
             if (monitorConfiguration != null)
             {
-                // Convert.ToInt16 throws OverflowException for values outside -32768 to 32767, so
-                // MonitorID must fall in that range.
-                Task<MonitorData> getLatestMonitorDataByMonitorId = _client.GetLatestMonitorDataByMonitorIdAsync((int)Convert.ToInt16(monitorConfiguration.MonitorID));
+                // The service takes the monitor id as an int.
+                Task<MonitorData> getLatestMonitorDataByMonitorId = _client.GetLatestMonitorDataByMonitorIdAsync(Convert.ToInt32(monitorConfiguration.MonitorID));
                 getLatestMonitorDataByMonitorId.Wait();
                 this.monitorData = getLatestMonitorDataByMonitorId.Result; 
             }

@@ -85,7 +85,7 @@ namespace nsreportserver.Components.Pages
             _client = new swaggerClient(api_client_url, httpClient);
             return base.OnInitializedAsync();
         }
-        private void OnSelected(MonitorType selection)
+        private async Task OnSelected(MonitorType selection)
         {
             Console.WriteLine(selection);
             SelectedMonitorType = selection;
@@ -94,9 +94,10 @@ namespace nsreportserver.Components.Pages
             var selectedTypes = new List<MonitorType>();
             selectedTypes.Add(SelectedMonitorType);
             var monitorsTask = _client.GetAllMonitorsByMonitorTypeAsListAsync(selectedTypes.ToArray());
-            // This waits synchronously for the service call. A failed request surfaces here as an
-            // AggregateException, and the list is replaced only after the call returns.
-            MonitorConfigurations = monitorsTask.Result;
+            // Awaited, so the renderer's thread is free while the call runs. A failed request goes
+            // on to the renderer's error handling, and the list is replaced only after the call
+            // returns.
+            MonitorConfigurations = await monitorsTask;
         }
 
         protected override void BuildRenderTree(RenderTreeBuilder builder)

@@ -17,7 +17,7 @@ using Newtonsoft.Json.Linq;
 namespace nsreportserver.Components.Pages
 {
     [Route("/showmonitor/{MonitorId:int}")]
-    public class ShowMonitor : ComponentBase
+    public class ShowMonitor : ComponentBase, IDisposable
     {
         [Inject] IConfiguration _config { get; set; }
 
@@ -169,15 +169,15 @@ namespace nsreportserver.Components.Pages
 
             if (monitorConfiguration != null)
             {
-                // Convert.ToInt16 throws OverflowException for a MonitorID outside -32768 to
-                // 32767. The same conversion appears at every API call here.
-                var task_latest = _client.GetLatestMonitorDataByMonitorIdAsync((Int16)Convert.ToInt16(monitorConfiguration.MonitorID));
+                // The service takes the monitor id as an int. The same conversion appears at every
+                // API call here.
+                var task_latest = _client.GetLatestMonitorDataByMonitorIdAsync(Convert.ToInt32(monitorConfiguration.MonitorID));
                 task_latest.Wait();
                 monitorData = task_latest.Result;
 
                 // Data is fetched inside BuildRenderTree, so every render queries the API again.
                 // This includes timer ticks and the render after a dropdown selection.
-                var task = _client.GetMonitorDataAsync(monitorConfiguration.Device, (Int16)Convert.ToInt16(monitorConfiguration.MonitorID), null, SelectedPredefinedTime);
+                var task = _client.GetMonitorDataAsync(monitorConfiguration.Device, Convert.ToInt32(monitorConfiguration.MonitorID), null, SelectedPredefinedTime);
                 MonitorDataList = task.Result;
 
                 // Buckets readings by hour. timecollected is seconds since 1970-01-01, so DATEADD
@@ -186,19 +186,19 @@ namespace nsreportserver.Components.Pages
                 // and falls in the 01:00:00 bucket. The GROUP BY expression must stay identical to
                 // the selected one.
                 string queryavail = "select convert(datetime,datename(DAY,DATEADD([second], timecollected, '1/1/1970')) + ' ' + datename(MONTH,DATEADD([second], timecollected, '1/1/1970')) + ' ' + datename(YEAR,DATEADD([second], timecollected, '1/1/1970')) + ' ' + datename(HOUR,DATEADD([second], timecollected, '1/1/1970')) + ':00:00') as 'Time of day', avg(availability) as 'Availability' from Availability where timecollected between <VIEWSQLFROMTIME> and <VIEWSQLTOTIME> <VIEWSQLDEVICE> group by convert(datetime,datename(DAY,DATEADD([second], timecollected, '1/1/1970')) + ' ' + datename(MONTH,DATEADD([second], timecollected, '1/1/1970')) + ' ' + datename(YEAR,DATEADD([second], timecollected, '1/1/1970')) + ' ' + datename(HOUR,DATEADD([second], timecollected, '1/1/1970')) + ':00:00') order by 'Time of day' asc;";
-                var taskavail = _client.GetChartDataAsync(monitorConfiguration.Device, (Int16)Convert.ToInt16(monitorConfiguration.MonitorID), queryavail, null, SelectedPredefinedTime);
+                var taskavail = _client.GetChartDataAsync(monitorConfiguration.Device, Convert.ToInt32(monitorConfiguration.MonitorID), queryavail, null, SelectedPredefinedTime);
                 AvailabilitySuccessList = taskavail.Result;
 
                 // Uses the same hourly bucketing as the availability query, averaging packetloss
                 // instead.
                 string querypktloss = "select convert(datetime,datename(DAY,DATEADD([second], timecollected, '1/1/1970')) + ' ' + datename(MONTH,DATEADD([second], timecollected, '1/1/1970')) + ' ' + datename(YEAR,DATEADD([second], timecollected, '1/1/1970')) + ' ' + datename(HOUR,DATEADD([second], timecollected, '1/1/1970')) + ':00:00') as 'Time of day', avg(packetloss) as 'Packet loss' from Availability where timecollected between <VIEWSQLFROMTIME> and <VIEWSQLTOTIME> <VIEWSQLDEVICE> group by convert(datetime,datename(DAY,DATEADD([second], timecollected, '1/1/1970')) + ' ' + datename(MONTH,DATEADD([second], timecollected, '1/1/1970')) + ' ' + datename(YEAR,DATEADD([second], timecollected, '1/1/1970')) + ' ' + datename(HOUR,DATEADD([second], timecollected, '1/1/1970')) + ':00:00') order by 'Time of day' asc;";
-                var taskpktloss = _client.GetChartDataAsync(monitorConfiguration.Device, (Int16)Convert.ToInt16(monitorConfiguration.MonitorID), querypktloss, null, SelectedPredefinedTime);
+                var taskpktloss = _client.GetChartDataAsync(monitorConfiguration.Device, Convert.ToInt32(monitorConfiguration.MonitorID), querypktloss, null, SelectedPredefinedTime);
                 AvailabilityDownList = taskpktloss.Result;
 
                 // Uses the same hourly bucketing again, averaging availavg. This series is drawn
                 // against the third, right-hand y-axis.
                 string queryresponse = "select convert(datetime,datename(DAY,DATEADD([second], timecollected, '1/1/1970')) + ' ' + datename(MONTH,DATEADD([second], timecollected, '1/1/1970')) + ' ' + datename(YEAR,DATEADD([second], timecollected, '1/1/1970')) + ' ' + datename(HOUR,DATEADD([second], timecollected, '1/1/1970')) + ':00:00') as 'Time of day', avg(availavg) as 'Response Time' from Availability where timecollected between <VIEWSQLFROMTIME> and <VIEWSQLTOTIME> <VIEWSQLDEVICE> group by convert(datetime,datename(DAY,DATEADD([second], timecollected, '1/1/1970')) + ' ' + datename(MONTH,DATEADD([second], timecollected, '1/1/1970')) + ' ' + datename(YEAR,DATEADD([second], timecollected, '1/1/1970')) + ' ' + datename(HOUR,DATEADD([second], timecollected, '1/1/1970')) + ':00:00') order by 'Time of day' asc;";
-                var taskresponse = _client.GetChartDataAsync(monitorConfiguration.Device, (Int16)Convert.ToInt16(monitorConfiguration.MonitorID), queryresponse, null, SelectedPredefinedTime);
+                var taskresponse = _client.GetChartDataAsync(monitorConfiguration.Device, Convert.ToInt32(monitorConfiguration.MonitorID), queryresponse, null, SelectedPredefinedTime);
                 AvailabilityLatencyList = taskresponse.Result;
 
                 // monitor details and availability chart
@@ -384,7 +384,7 @@ namespace nsreportserver.Components.Pages
         /// lists, then refreshes both charts. An unknown string keeps the current period but still
         /// reloads.
         /// </summary>
-        void OnSelected(string selection)
+        async Task OnSelected(string selection)
         {
             Console.WriteLine(selection);
             switch (selection)
@@ -401,29 +401,29 @@ namespace nsreportserver.Components.Pages
             }
 
 
-            var task = _client.GetMonitorDataAsync(monitorConfiguration.Device, (Int16)Convert.ToInt16(monitorConfiguration.MonitorID), null, SelectedPredefinedTime);
+            var task = _client.GetMonitorDataAsync(monitorConfiguration.Device, Convert.ToInt32(monitorConfiguration.MonitorID), null, SelectedPredefinedTime);
             MonitorDataList = task.Result;
 
             string queryavail = "select convert(datetime,datename(DAY,DATEADD([second], timecollected, '1/1/1970')) + ' ' + datename(MONTH,DATEADD([second], timecollected, '1/1/1970')) + ' ' + datename(YEAR,DATEADD([second], timecollected, '1/1/1970')) + ' ' + datename(HOUR,DATEADD([second], timecollected, '1/1/1970')) + ':00:00') as 'Time of day', avg(availability) as 'Availability' from Availability where timecollected between <VIEWSQLFROMTIME> and <VIEWSQLTOTIME> <VIEWSQLDEVICE> group by convert(datetime,datename(DAY,DATEADD([second], timecollected, '1/1/1970')) + ' ' + datename(MONTH,DATEADD([second], timecollected, '1/1/1970')) + ' ' + datename(YEAR,DATEADD([second], timecollected, '1/1/1970')) + ' ' + datename(HOUR,DATEADD([second], timecollected, '1/1/1970')) + ':00:00') order by 'Time of day' asc;";
-            var taskavail = _client.GetChartDataAsync(monitorConfiguration.Device, (Int16)Convert.ToInt16(monitorConfiguration.MonitorID), queryavail, null, SelectedPredefinedTime);
+            var taskavail = _client.GetChartDataAsync(monitorConfiguration.Device, Convert.ToInt32(monitorConfiguration.MonitorID), queryavail, null, SelectedPredefinedTime);
 
             AvailabilitySuccessList = taskavail.Result;
 
             string querypktloss = "select convert(datetime,datename(DAY,DATEADD([second], timecollected, '1/1/1970')) + ' ' + datename(MONTH,DATEADD([second], timecollected, '1/1/1970')) + ' ' + datename(YEAR,DATEADD([second], timecollected, '1/1/1970')) + ' ' + datename(HOUR,DATEADD([second], timecollected, '1/1/1970')) + ':00:00') as 'Time of day', avg(packetloss) as 'Packet loss' from Availability where timecollected between <VIEWSQLFROMTIME> and <VIEWSQLTOTIME> <VIEWSQLDEVICE> group by convert(datetime,datename(DAY,DATEADD([second], timecollected, '1/1/1970')) + ' ' + datename(MONTH,DATEADD([second], timecollected, '1/1/1970')) + ' ' + datename(YEAR,DATEADD([second], timecollected, '1/1/1970')) + ' ' + datename(HOUR,DATEADD([second], timecollected, '1/1/1970')) + ':00:00') order by 'Time of day' asc;";
-            var taskpktloss = _client.GetChartDataAsync(monitorConfiguration.Device, (Int16)Convert.ToInt16(monitorConfiguration.MonitorID), querypktloss, null, SelectedPredefinedTime);
+            var taskpktloss = _client.GetChartDataAsync(monitorConfiguration.Device, Convert.ToInt32(monitorConfiguration.MonitorID), querypktloss, null, SelectedPredefinedTime);
 
             AvailabilityDownList = taskpktloss.Result;
 
 
             string queryresponse = "select convert(datetime,datename(DAY,DATEADD([second], timecollected, '1/1/1970')) + ' ' + datename(MONTH,DATEADD([second], timecollected, '1/1/1970')) + ' ' + datename(YEAR,DATEADD([second], timecollected, '1/1/1970')) + ' ' + datename(HOUR,DATEADD([second], timecollected, '1/1/1970')) + ':00:00') as 'Time of day', avg(availavg) as 'Response Time' from Availability where timecollected between <VIEWSQLFROMTIME> and <VIEWSQLTOTIME> <VIEWSQLDEVICE> group by convert(datetime,datename(DAY,DATEADD([second], timecollected, '1/1/1970')) + ' ' + datename(MONTH,DATEADD([second], timecollected, '1/1/1970')) + ' ' + datename(YEAR,DATEADD([second], timecollected, '1/1/1970')) + ' ' + datename(HOUR,DATEADD([second], timecollected, '1/1/1970')) + ':00:00') order by 'Time of day' asc;";
-            var taskresponse = _client.GetChartDataAsync(monitorConfiguration.Device, (Int16)Convert.ToInt16(monitorConfiguration.MonitorID), queryresponse, null, SelectedPredefinedTime);
+            var taskresponse = _client.GetChartDataAsync(monitorConfiguration.Device, Convert.ToInt32(monitorConfiguration.MonitorID), queryresponse, null, SelectedPredefinedTime);
 
             AvailabilityLatencyList = taskresponse.Result;
 
             // Only the chart references captured during a render with a non-null
             // monitorConfiguration exist at this point.
-            Availabilitytchart.UpdateSeriesAsync(true);
-            MonitorDatachart.UpdateSeriesAsync(true);
+            await Availabilitytchart.UpdateSeriesAsync(true);
+            await MonitorDatachart.UpdateSeriesAsync(true);
         }
 
 
@@ -435,7 +435,7 @@ namespace nsreportserver.Components.Pages
         private void ShowMonitorPredefinedTime()
         {
 
-            var task = _client.GetMonitorDataAsync(monitorConfiguration.Device, (Int16)Convert.ToInt16(monitorConfiguration.MonitorID), null, SelectedPredefinedTime);
+            var task = _client.GetMonitorDataAsync(monitorConfiguration.Device, Convert.ToInt32(monitorConfiguration.MonitorID), null, SelectedPredefinedTime);
             MonitorDataList = task.Result;
 
             var task_device = _client.GetDeviceByIPAddressAsync(monitorConfiguration.Device);
@@ -447,6 +447,14 @@ namespace nsreportserver.Components.Pages
         public void OnShowMenuClick()
         {
             Display = !Display;
+        }
+
+        /// <summary>
+        /// Stops the refresh timer when the page goes away.
+        /// </summary>
+        public void Dispose()
+        {
+            Timer?.Dispose();
         }
 
     }

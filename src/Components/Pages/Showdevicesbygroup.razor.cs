@@ -12,7 +12,7 @@ namespace nsreportserver.Components.Pages
     /// reaches this page.
     /// </summary>
     [Route("/showdevicesbygroup/{GroupID:int}")]
-    public class Showdevicesbygroup : ComponentBase
+    public class Showdevicesbygroup : ComponentBase, IDisposable
     {
 
         [Parameter]
@@ -726,6 +726,12 @@ namespace nsreportserver.Components.Pages
             builder.CloseElement();
         }
 
-
+        /// <summary>
+        /// Stops the re-render timer when the page goes away.
+        /// </summary>
+        public void Dispose()
+        {
+            Timer?.Dispose();
+        }
     }
 }
